@@ -44,6 +44,14 @@ public class MenuTests {
         return Regex.Split(output, "(?m)^> ");
     }
 
+    // After "page, Back, page, Escape": the main menu, the page again, the main menu.
+    private void AssertBackAndEscapeReturn(string[] frames)
+    {
+        Assert.Contains(MainMenu, frames[2]);
+        Assert.Contains(Back, frames[3]);
+        Assert.Contains(MainMenu, frames[4]);
+    }
+
     [Fact]
     public void FirstRunWipesScoresAndSetsDefaults()
     {
@@ -108,9 +116,7 @@ public class MenuTests {
         string[] frames = Run("tap 540 830", "tap 540 590", "tap 540 830", "escape");
 
         Assert.Contains(Back + "\nlabel (135, 720, 810, 1200) Chaque caisse de couleur a son effet : | Rouge : une vie de plus | Bleue : plus de vitesse | Verte : bullet time | Jaune : du temps en plus | Les autres : aïe !\n", frames[1]);
-        Assert.Contains(MainMenu, frames[2]);
-        Assert.Contains(Back, frames[3]);
-        Assert.Contains(MainMenu, frames[4]);
+        AssertBackAndEscapeReturn(frames);
     }
 
     [Fact]
@@ -120,9 +126,7 @@ public class MenuTests {
         string[] frames = Run("tap 540 1070", "tap 540 590", "tap 540 1070", "escape");
 
         Assert.Contains(Back + "\nlabel (135, 720, 810, 1200) Meilleurs scores | 95 sec | 60 sec | 7 sec\n", frames[1]);
-        Assert.Contains(MainMenu, frames[2]);
-        Assert.Contains(Back, frames[3]);
-        Assert.Contains(MainMenu, frames[4]);
+        AssertBackAndEscapeReturn(frames);
     }
 
     [Fact]
@@ -146,9 +150,7 @@ public class MenuTests {
 
         Assert.StartsWith("tap 1000 200\nTapForTap.ShowInterstitial\n", frames[1]);
         Assert.Contains(Back + "\nlabel (135, 720, 810, 1200) Merci à : | sound-fishing.net", frames[1]);
-        Assert.Contains(MainMenu, frames[2]);
-        Assert.Contains(Back, frames[3]);
-        Assert.Contains(MainMenu, frames[4]);
+        AssertBackAndEscapeReturn(frames);
     }
 
     [Fact]
