@@ -172,7 +172,8 @@ namespace UnityEngine
     }
 
     public static class Resources {
-        // Reads Resources/<path>.* beside the program; null when there is none, as in Unity.
+        // Reads Resources/<path>.* beside the program as a text asset, the only kind the menu loads;
+        // null when there is none, as in Unity.
         public static Object Load(string path, Type systemTypeInstance)
         {
             string folder = Path.Combine(AppContext.BaseDirectory, "Resources");
